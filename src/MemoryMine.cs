@@ -23,7 +23,7 @@ public class MemoryMine : UnityEngine.MonoBehaviour {
             trigger.isTrigger = true;
             // Destroy is deferred to the end of the frame, so targetObject's transform is still
             // readable here.
-            UnityEngine.GameObject clone = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(explode, targetObject.transform.position, targetObject.transform.rotation);
+            UnityEngine.Object.Instantiate(explode, targetObject.transform.position, targetObject.transform.rotation);
             audioSource.clip = explodeSound;
             audioSource.Play();
             yield return new UnityEngine.WaitForSeconds(2.5f);
