@@ -7,7 +7,11 @@ public class GameManagerFunctions : UnityEngine.MonoBehaviour {
     public void Start() => UnityEngine.Debug.Log("taraqi = " + UnityEngine.PlayerPrefs.GetInt("taraqi"));
     public void Update() {
         // On Android, Escape is the hardware back button.
-        if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape)) UnityEngine.Application.LoadLevel(loadSceneOnEscapeKey);
+        if (UnityEngine.Input.GetKeyDown(UnityEngine.KeyCode.Escape)) {
+            UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.UnRegisterVirtualAxis("Horizontal");
+            UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.UnRegisterVirtualAxis("Vertical");
+            UnityEngine.Application.LoadLevel(loadSceneOnEscapeKey);
+        }
     }
     public void CoinCollected() => coinCount++;
     public void CoinsTreasureCollected() => coinCount += 20;

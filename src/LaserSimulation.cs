@@ -9,8 +9,8 @@ public class LaserSimulation : UnityEngine.MonoBehaviour {
     public void Start() {
         laserObj = UnityEngine.GameObject.Find("Laser");
         laserParticles = UnityEngine.GameObject.Find("LaserParticleSystem");
-        TurnOnLaser();
         laserAudio.clip = laserClip;
+        TurnOnLaser();
     }
     public void TurnOnLaser() {
         laserObj.GetComponent<UnityEngine.MeshRenderer>().enabled = true;

@@ -33,9 +33,9 @@ public class LoadLevelCanvasFunctions : MonoBehaviour {
 	{
 		if(PlayerPrefs.GetInt("MojoodaLunmber") != null)
 			PlayerPrefs.SetInt("MojoodaLunmber", 0); // Set the Player's Mojoda Lummber to Zero
-		// Opens once any level is unlocked, or once AtolLunmber reaches milestoneGrandTotal; a
-		// missing key reads as 0.
-		if(PlayerPrefs.GetInt("taraqi") >= 1 || PlayerPrefs.GetInt("AtolLunmber") >= milestoneGrandTotal)
+		// Opens once the twenty levels of World 1 are cleared (taraqi 20, what B21 would need), or
+		// once AtolLunmber reaches milestoneGrandTotal; a missing key reads as 0.
+		if(PlayerPrefs.GetInt("taraqi") >= 20 || PlayerPrefs.GetInt("AtolLunmber") >= milestoneGrandTotal)
 			Application.LoadLevel (sceneOnLevel2);
 		else
 		{

@@ -55,7 +55,7 @@ public class MazeTests
         Maze();
         Engine.Press(KeyCode.Escape);
         Engine.Frame(0.02f);
-        Assert.Equal("WorldSelect", Application.loadedLevelName);
+        Assert.Equal(("WorldSelect", true), (Application.loadedLevelName, AxesFreed));
     }
 
     [Fact]

@@ -94,7 +94,7 @@ public class MenuTests
     [Fact]
     public void WorldSelectOpensWorldOneAndRefusesALockedWorldTwo()
     {
-        var (canvas, popUp) = WorldSelect(0, 49);
+        var (canvas, popUp) = WorldSelect(19, 49);
         Assert.False(popUp.activeSelf);
         Host.Output(canvas.World02ButtonAction);
         Assert.Equal(("WorldSelect", true, 0), (Application.loadedLevelName, popUp.activeSelf, PlayerPrefs.GetInt("MojoodaLunmber")));
@@ -105,7 +105,7 @@ public class MenuTests
     }
 
     [Theory]
-    [InlineData(1, 0)]
+    [InlineData(20, 0)]
     [InlineData(0, 50)]
     public void WorldTwoOpensByTaraqiOrByTheTotal(int taraqi, int total)
     {
